@@ -204,6 +204,8 @@ public class LevelData : MonoBehaviour
         SmoothMouseLook _smoothCamObj = FindObjectOfType<SmoothMouseLook>();
         FPSPlayer.Instance.transform.position = _levelDataAtPosition[currentZombiePoint]._CharacterPoint.position;
         FPSPlayer.Instance.transform.rotation = _levelDataAtPosition[currentZombiePoint]._CharacterPoint.rotation;
+        foreach (ObjectEnabler item in FindObjectsOfType<ObjectEnabler>())
+        { item.CheckForObjectEnabler(); }
         for (int i = 0; i < _levelDataAtPosition[currentZombiePoint]._ZombiePoint.Length; i++)
         {
             _levelDataAtPosition[currentZombiePoint]._ZombiePoint[i].SetActive(true);

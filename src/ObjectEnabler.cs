@@ -12,8 +12,8 @@ public class ObjectEnabler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Needs an InputControl in the scene at Start. The check runs once here, and other code
-        // must call it again after the player moves.
+        // Needs an InputControl in the scene at Start. The check runs here, and again whenever
+        // LevelData places the player at a new stop.
         _PlayerObj = FindObjectOfType<InputControl>().gameObject;
         CheckForObjectEnabler();
 	}
