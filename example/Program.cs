@@ -46,7 +46,7 @@ public static class Program
         Console.WriteLine("Civilians' health: " + StaticVariables.m_iPeopleHealth);
         PrintScreen();
         Console.WriteLine("Rain: " + (GameObject.Find("Rain") != null) + "; ambient light: " + RenderSettings.ambientLight);
-        Console.WriteLine("Directional light: " + GameObject.Find("Directional Light").GetComponent<Light>().color + ", skybox: " + RenderSettings.skybox?.name);
+        Console.WriteLine("Directional light: " + GameObject.Find("Directional Light").GetComponent<Light>().color + ", skybox: " + (RenderSettings.skybox?.name ?? "none"));
         PrintZombiesAndProps();
 
         while (level.currentZombiePoint + 1 < level._levelDataAtPosition.Length)
@@ -54,13 +54,13 @@ public static class Program
             Console.WriteLine();
             Console.WriteLine("The stop is cleared: moving to stop " + (level.currentZombiePoint + 2));
             level.StartCoroutine(level.MovePlayerToNextPoint());
-            RunFrames(1);
-            Console.WriteLine("Game state during the walk: " + StaticVariables.mGameState);
-            if (!RunFramesUntil(() => StaticVariables.mGameState == e_GAME_STATE.GamePlay, 2000))
+            if (!RunFramesUntil(() => UIManager.Instance.obj_FadePanel.activeSelf, 2000))
             {
                 Console.WriteLine("The walk did not end within 2000 frames.");
                 break;
             }
+            Console.WriteLine("Walked there, fading in; game state: " + StaticVariables.mGameState + "; zombies: " + UnityEngine.Object.FindObjectsOfType<ZombieController>().Length);
+            RunFramesUntil(() => StaticVariables.mGameState == e_GAME_STATE.GamePlay, 20);
             RunFrames(10);
             Console.WriteLine("Arrived at " + player.transform.position + ", facing " + player.transform.eulerAngles);
             Console.WriteLine("Camera pitch limits: " + mouseLook.minimumX + " to " + mouseLook.maximumX);
