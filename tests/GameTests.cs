@@ -17,7 +17,7 @@ public class GameTests
     {
         StaticVariables.mGameState = e_GAME_STATE.GamePlay;
         Program.Load(scene, level);
-        return Object.FindObjectOfType<LevelManager>()._levelDatas.Select(obj => obj.GetComponent<LevelData>()).First(data => data.gameObject.activeSelf);
+        return LevelData.Instance;
     }
 
     private static int ZombieCount()

@@ -45,14 +45,11 @@ namespace UnityEngine
             }
             foreach (Coroutine coroutine in s_Coroutines.ToArray())
             {
-                s_Coroutines.Remove(coroutine);
-                if (!coroutine.owner.m_Destroyed && coroutine.owner.gameObject.activeInHierarchy)
+                bool ownerGone = coroutine.owner.m_Destroyed || !coroutine.owner.gameObject.activeInHierarchy;
+                if (ownerGone || (Time.s_Time >= coroutine.resumeTime && s_Frame >= coroutine.resumeFrame))
                 {
-                    if (Time.s_Time < coroutine.resumeTime || s_Frame < coroutine.resumeFrame)
-                    {
-                        s_Coroutines.Add(coroutine);
-                    }
-                    else
+                    s_Coroutines.Remove(coroutine);
+                    if (!ownerGone)
                     {
                         Step(coroutine);
                     }
