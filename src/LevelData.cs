@@ -155,8 +155,8 @@ public class LevelData : MonoBehaviour
 			_smoothCamObj.minimumX = _smoothCamObj.gameObject.transform.eulerAngles.x - 85;
             _smoothCamObj.maximumX = _smoothCamObj.gameObject.transform.eulerAngles.x + 85;
             _smoothCamObj.originalRotation = Quaternion.Euler(_smoothCamObj.gameObject.transform.eulerAngles.x, _smoothCamObj.gameObject.transform.eulerAngles.y, 0);
+            _smoothCamObj.enabled = true;
         }
-		_smoothCamObj.enabled = true;
     }
     /// <summary>
     /// Leaves the current stop and starts the walk to the next one; only valid while a next stop

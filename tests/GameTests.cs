@@ -107,6 +107,13 @@ public class GameTests
         Assert.True(look.enabled);
         Program.RunFrames(10);
         Assert.Equal(4, ZombieCount());
+
+        // A scene with no mouse-look camera still finishes the retry.
+        Object.DestroyImmediate(look.gameObject);
+        player.hitPoints = 50f;
+        level.StartCoroutine(level.OnRetryAfterVideo());
+        Program.RunFrames(10);
+        Assert.Equal(200f, player.hitPoints);
     }
 
     [Fact]
