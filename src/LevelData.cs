@@ -171,8 +171,8 @@ public class LevelData : MonoBehaviour
 
         // FindObjectsOfType sees only active objects, so this hides every active spawner,
         // including the next stop's; FadeInToResetPosition re-enables them on arrival.
-        ZombieGenerationPointController[] _zombieObj = FindObjectsOfType<ZombieGenerationPointController>();
-        foreach (ZombieGenerationPointController item in _zombieObj)
+        ZombieGenerationPointController[] _GenerationObj = FindObjectsOfType<ZombieGenerationPointController>();
+        foreach (ZombieGenerationPointController item in _GenerationObj)
         {
             item.gameObject.SetActive(false);
         }
